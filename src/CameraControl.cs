@@ -391,8 +391,9 @@ namespace ICExpress
             if (icImagingControl1.DeviceValid)
             {
                 this.icImagingControl1.MemorySnapImage();
-                // Colons are replaced because Windows does not allow them in file names.
-                string outputFile = string.Format("{0}_{1}.jpg", this.Prefix, DateTime.Now.ToString().Replace(':', '-'));
+                // The sortable date format has no '/' in any culture, and its colons are replaced
+                // because Windows does not allow them in file names.
+                string outputFile = string.Format("{0}_{1}.jpg", this.Prefix, DateTime.Now.ToString("s").Replace(':', '-'));
                 this.icImagingControl1.MemorySaveImage(System.IO.Path.Combine(path, outputFile));
             }
         }

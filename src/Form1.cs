@@ -338,6 +338,7 @@ namespace ICExpress
                         // other cameras, has already run.
                         cc.Init();
                         flowLayoutPanel1.Controls.Add(cc);
+                        cc.ImageSaved += new EventHandler(UpdateSaveImageProgressbar);
                     }
                 }
                 if (Settings.Default.CameraCount < _cameraControls.Count)
