@@ -20,7 +20,7 @@ namespace ICExpress.Tests
             Start(Y800 + "|Y800 (640x480)|15", None);
 
             Assert.Contains("does not exist", warning());
-            Assert.Equal(2, Main.Controls.Find("flowLayoutPanel1", false)[0].Controls.Count);
+            Assert.Equal(2, Panels.Controls.Count);
             Assert.Equal("Cam 1 : SimCam Y800 [41710001] Y800 (640x480)@15 fps", Title(Cameras[0]));
             Assert.Equal("Cam 2 : No device selected. Right click to select one.", Title(Cameras[1]));
             Assert.Equal("Not ready", Status);
@@ -45,7 +45,7 @@ namespace ICExpress.Tests
             Assert.Equal(1, Settings.Default.Columns);
             Assert.Equal(2, Cameras.Count);
             Assert.StartsWith("Cam 2 : SimCam Y16", Title(Cameras[1]));
-            Assert.Equal(Main.Controls.Find("flowLayoutPanel1", false)[0].ClientSize.Width - 20, Cameras[1].Width);
+            Assert.Equal(Panels.ClientSize.Width - 20, Cameras[1].Width);
 
             // The save progress advances for every file, the added camera's included, up to the
             // images counted when saving began.
@@ -198,7 +198,7 @@ namespace ICExpress.Tests
             Settings.Default.Columns = 2;
             Start(None, None, None, None);
             Main.ClientSize = new Size(1000, 700);
-            var panel = Main.Controls.Find("flowLayoutPanel1", false)[0].ClientSize;
+            var panel = Panels.ClientSize;
 
             Assert.All(Cameras, c => Assert.Equal(new Size(panel.Width / 2 - 20, panel.Height / 2 - 20), c.Size));
         }

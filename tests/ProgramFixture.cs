@@ -75,6 +75,8 @@ namespace ICExpress.Tests
 
         protected List<CameraControl> Cameras { get { return Get<List<CameraControl>>(Main, "_cameraControls"); } }
 
+        protected FlowLayoutPanel Panels { get { return Get<FlowLayoutPanel>(Main, "flowLayoutPanel1"); } }
+
         protected string Status { get { return Get<ToolStripStatusLabel>(Main, "toolStripStatusLabelPrepared").Text; } }
 
         protected static string Title(CameraControl camera)
