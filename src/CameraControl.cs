@@ -115,11 +115,12 @@ namespace ICExpress
         private void IC_MouseWheel(object sender, MouseEventArgs e)
         {
             Console.WriteLine("Mouseweehl {0}", e.Delta);
-            // Each wheel event steps the zoom by 0.1, whatever the size of the delta.
+            // Each wheel event steps the zoom by 0.1, whatever the size of the delta; a zoom of 0.1
+            // or less is not lowered further, so it stays above zero.
             if( e.Delta > 0 )
             {
                 icImagingControl1.LiveDisplayZoomFactor += 0.1f;
-            } else
+            } else if( icImagingControl1.LiveDisplayZoomFactor > 0.1f )
             {
                 icImagingControl1.LiveDisplayZoomFactor -= 0.1f;
             }
@@ -237,16 +238,16 @@ namespace ICExpress
                 this.icImagingControl1.LiveDisplayDefault = false;
                 // A landscape format fits the control width. For example, 1280x720 in a control
                 // 444 px wide gives an aspect of 1.78, a zoom of 444/1280 = 0.35 and a display
-                // height of 396/1.78 = 222.
+                // height of 444/1.78 = 249.
                 if (aspect > 1.0)
                 {
                     this.icImagingControl1.LiveDisplayWidth = this.icImagingControl1.Width;
-                    this.icImagingControl1.LiveDisplayHeight = (int)((double)this.icImagingControl1.Height / aspect);
+                    this.icImagingControl1.LiveDisplayHeight = (int)((double)this.icImagingControl1.Width / aspect);
                     this.icImagingControl1.LiveDisplayZoomFactor = this.icImagingControl1.Width / (float) this.icImagingControl1.VideoFormatCurrent.Width;
                 }
                 else
                 {
-                    this.icImagingControl1.LiveDisplayWidth = (int)((double)this.icImagingControl1.Width * aspect);
+                    this.icImagingControl1.LiveDisplayWidth = (int)((double)this.icImagingControl1.Height * aspect);
                     this.icImagingControl1.LiveDisplayHeight = this.icImagingControl1.Height;
                     this.icImagingControl1.LiveDisplayZoomFactor = this.icImagingControl1.Height / (float)this.icImagingControl1.VideoFormatCurrent.Height;
                 }
@@ -515,11 +516,11 @@ namespace ICExpress
                 this.icImagingControl1.LiveCaptureContinuous = true;
                 try
                 {
-                    this.icImagingControl1.LiveStart();
-                    // The counters are reset here, so a failed start leaves the values from the
-                    // previous run.
+                    // The counters are reset before the start, so the first frame of the stream is
+                    // counted and saved first.
                     this._firstImage = -1;
                     this._imageCount = 0;
+                    this.icImagingControl1.LiveStart();
 
                 }
                 catch (ICException icex)
@@ -637,17 +638,22 @@ namespace ICExpress
         }
         private void icImagingControl1_ImageAvailable(object sender, ICImagingControl.ImageAvailableEventArgs e)
         {
-            // Add throws on a key that is already present. prepareCapture clears this map so that
-            // buffer indices from an earlier run do not collide.
-            this._ImageTimes.Add(e.bufferIndex, DateTime.Now);
-            if (this._firstImage == -1)
+            // Handlers of several frames may run at once in MultiThreaded mode, so the map and the
+            // counters are changed under a lock.
+            lock (this._ImageTimes)
             {
-                // The first buffer index written marks the oldest frame. SaveRingBuffer starts
-                // there, runs to the end of the ring and wraps to zero. For example, with a ring
-                // of 5 and a first index of 3, it saves 3, 4, 0, 1, 2.
-                this._firstImage = e.bufferIndex;
+                // Add throws on a key that is already present. prepareCapture clears this map so
+                // that buffer indices from an earlier run do not collide.
+                this._ImageTimes.Add(e.bufferIndex, DateTime.Now);
+                if (this._firstImage == -1)
+                {
+                    // The first buffer index written marks the oldest frame. SaveRingBuffer starts
+                    // there, runs to the end of the ring and wraps to zero. For example, with a
+                    // ring of 5 and a first index of 3, it saves 3, 4, 0, 1, 2.
+                    this._firstImage = e.bufferIndex;
+                }
+                this._imageCount += 1;
             }
-            this._imageCount += 1;
 
             // Only locked buffers are saved. SaveSingleImageBuffer releases the lock after writing
             // the file.

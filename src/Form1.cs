@@ -43,13 +43,14 @@ namespace ICExpress
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // F2 and F3 both go to PrepareCapture, which prepares when idle and saves when capture
-            // is already prepared.
+            // is already prepared. The key is handled here, so the menu item's shortcut, which
+            // PrepareCapture switches between F2 and F3, does not run it a second time.
             switch (keyData)
             {
                 case Keys.F2:
                 case Keys.F3:
                     PrepareCapture();
-                    break;
+                    return true;
             }
 
             return base.ProcessCmdKey(ref msg, keyData);
@@ -162,7 +163,7 @@ namespace ICExpress
                 toolStripStatusMemory.Text = string.Format("Need {0} MB, Avail {1} MB", mem_needed, mem_avail);
                 if (mem_avail < 10)
                 {
-                    MessageBox.Show(string.Format("Not enough memory.\nUse\n - smaller video format\n - lower frame rate\n - lower trigger frequency\nAvailable: {0} MB\nNeeded : {1} MB", mem_avail + mem_needed, mem_needed), "Start Capture",
+                    MessageBox.Show(string.Format("Not enough memory.\nUse\n - smaller video format\n - lower frame rate\n - lower trigger frequency\nAvailable: {0} MB\nNeeded : {1} MB", mem_avail, mem_needed), "Start Capture",
                                                   MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return (false);
                 }
@@ -286,6 +287,7 @@ namespace ICExpress
 
             _CapturePrepared = false;
             timer1.Enabled = false;
+            timerSoftwareTrigger.Enabled = false;
             // Marks that buffers now exist with the current options, which switches the next
             // memory check to the reduced test.
             _optionschanged = false;
@@ -349,6 +351,7 @@ namespace ICExpress
                         var cc = _cameraControls[_cameraControls.Count - 1];
                         flowLayoutPanel1.Controls.Remove(cc);
                         _cameraControls.RemoveAt(_cameraControls.Count - 1);
+                        cc.Dispose();
                     }
                 }
                 ResizeCameraCtrls();
@@ -377,9 +380,10 @@ namespace ICExpress
                 int height = (int)(((width) * 0.75));
                 if (cnt > 0)
                 {
+                    // The panel height is shared between all rows, a partial last one included.
                     // Example: a 1384x843 panel with 3 columns and 6 cameras gives 441 x 401
-                    // pixels per camera.
-                    height = (int)((((flowLayoutPanel1.ClientSize.Height) / cnt))-20);
+                    // pixels per camera, and with 4 cameras also 2 rows of 401.
+                    height = (int)((((flowLayoutPanel1.ClientSize.Height) / ((_cameraControls.Count + columns - 1) / columns)))-20);
                 }               
 
                 foreach (var c in _cameraControls)

@@ -26,6 +26,9 @@ namespace ICExpress.Tests
             const string title = "Cam 1 : SimCam Y16 [41710002] Y800 (640x480)@30 fps";
             Assert.Equal(title, Title(Cameras[0]));
             Assert.True(Imaging(Cameras[0]).LiveVideoRunning);
+            // The 4:3 display fits the panel's width.
+            var imaging = Imaging(Cameras[0]);
+            Assert.Equal((int)(imaging.Width / (640 / 480.0)), imaging.LiveDisplayHeight);
             Main.Close();
             Start(None);
             Assert.Equal(title, Title(Cameras[0]));
@@ -120,15 +123,24 @@ namespace ICExpress.Tests
         }
 
         [Fact]
-        public void MouseWheelZooms()
+        public void MouseWheelZoomsAndStaysAboveZero()
         {
             Start(Y800 + "|Y800 (640x480)|15");
             var imaging = Imaging(Cameras[0]);
             float zoom = imaging.LiveDisplayZoomFactor;
-            typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(imaging, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120) });
+            void Wheel(int delta)
+            {
+                typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(imaging, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, delta) });
+            }
 
+            Wheel(120);
             Assert.Equal(zoom + 0.1f, imaging.LiveDisplayZoomFactor, 3);
+            for (int i = 0; i < 20; i++)
+            {
+                Wheel(-120);
+            }
+            Assert.True(imaging.LiveDisplayZoomFactor > 0);
         }
 
         [Fact]

@@ -98,6 +98,12 @@ namespace ICExpress.Tests
             Assert.Equal("Not ready", Status);
             var counts = Directory.GetFiles(Pictures).Select(n => int.Parse(Path.GetFileName(n).Split('_')[2])).OrderBy(n => n);
             Assert.Equal(Enumerable.Range(1, Cameras[0].CapturedImages), counts);
+
+            // Each key prepares when idle and saves when capturing, once, whatever the menu's shortcut.
+            Key(Keys.F3);
+            Assert.Equal("Capturing", Status);
+            Key(Keys.F2);
+            Assert.Equal("Not ready", Status);
         }
 
         [Fact]
@@ -115,6 +121,12 @@ namespace ICExpress.Tests
             Assert.Equal(6, files.Length);
             Assert.All(files, f => Assert.EndsWith(".tiff", f));
             Assert.Equal(new byte[] { 0x49, 0x49, 42, 0 }, File.ReadAllBytes(files[0]).Take(4));
+
+            // Saving at once stops the triggers as well.
+            Answer<StartButton>(dialog => dialog.AcceptButton.PerformClick());
+            MainMenu("prepareCaptureToolStripMenuItem");
+            MainMenu("prepareCaptureToolStripMenuItem");
+            Assert.False(Get<Timer>(Main, "timerSoftwareTrigger").Enabled);
         }
 
         [Fact]

@@ -99,6 +99,13 @@ namespace ICExpress.Tests
             Get<ToolStripMenuItem>(Main, item).PerformClick();
         }
 
+        /// <summary>Presses a key in the main window, as its message loop hands it on.</summary>
+        protected void Key(Keys key)
+        {
+            var message = Message.Create(Main.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)key, IntPtr.Zero);
+            Main.PreProcessMessage(ref message);
+        }
+
         protected static T Get<T>(object target, string field)
         {
             var type = target.GetType();
