@@ -156,13 +156,12 @@ namespace ICExpress
         {
 
             this.icImagingControl1.LiveCaptureContinuous = false;
-            // Only the ID is used by the format; Name is ignored. For ID 2 the device file is
-            // "cameracontrol2" inside the config folder.
-            this._deviceFile = Path.Combine( System.Environment.ExpandEnvironmentVariables(Properties.Settings.Default.ConfigFolder), string.Format("cameracontrol{1}",this.Name, this._ControlID)  );
+            // For ID 2 the device file is "cameracontrol2" inside the config folder.
+            this._deviceFile = Path.Combine( System.Environment.ExpandEnvironmentVariables(Properties.Settings.Default.ConfigFolder), string.Format("cameracontrol{0}", this._ControlID)  );
 
-            // Path.Combine with a single argument returns it unchanged, so this path is relative
-            // to the current directory.
-            this._settingsFile = Path.Combine(string.Format("cameracontrol{1}.json", this.Name, this._ControlID   ));
+            // Only the file name: Util.LoadPrefixConfig and SavePrefixConfig put it in the config
+            // folder.
+            this._settingsFile = string.Format("cameracontrol{0}.json", this._ControlID);
 
             this._settings = Util.LoadPrefixConfig(this._settingsFile);
             if (this.Prefix == "")
