@@ -233,7 +233,7 @@ namespace ICExpress
             double aspect = 1.0;
             if (this.icImagingControl1.DeviceValid)
             {
-                aspect = (double)this.icImagingControl1.VideoFormatCurrent.Width / (double)this.icImagingControl1.VideoFormatCurrent.Height;
+                aspect = (double)this.icImagingControl1.VideoFormatCurrent.Width / this.icImagingControl1.VideoFormatCurrent.Height;
                 this.icImagingControl1.LiveDisplayDefault = false;
                 // A landscape format fits the control width. For example, 1280x720 in a control
                 // 444 px wide gives an aspect of 1.78, a zoom of 444/1280 = 0.35 and a display
@@ -241,12 +241,12 @@ namespace ICExpress
                 if (aspect > 1.0)
                 {
                     this.icImagingControl1.LiveDisplayWidth = this.icImagingControl1.Width;
-                    this.icImagingControl1.LiveDisplayHeight = (int)((double)this.icImagingControl1.Width / aspect);
+                    this.icImagingControl1.LiveDisplayHeight = (int)(this.icImagingControl1.Width / aspect);
                     this.icImagingControl1.LiveDisplayZoomFactor = this.icImagingControl1.Width / (float) this.icImagingControl1.VideoFormatCurrent.Width;
                 }
                 else
                 {
-                    this.icImagingControl1.LiveDisplayWidth = (int)((double)this.icImagingControl1.Height * aspect);
+                    this.icImagingControl1.LiveDisplayWidth = (int)(this.icImagingControl1.Height * aspect);
                     this.icImagingControl1.LiveDisplayHeight = this.icImagingControl1.Height;
                     this.icImagingControl1.LiveDisplayZoomFactor = this.icImagingControl1.Height / (float)this.icImagingControl1.VideoFormatCurrent.Height;
                 }
@@ -308,11 +308,8 @@ namespace ICExpress
             }
 
 
-             var  _MenuLive_Enabled = icImagingControl1.DeviceValid;            
-            var _MenuProperties_Enabled = icImagingControl1.DeviceValid;
-
-            _menulive.Enabled = _MenuLive_Enabled;
-            _menuProperties.Enabled = _MenuProperties_Enabled;
+            _menulive.Enabled = icImagingControl1.DeviceValid;
+            _menuProperties.Enabled = icImagingControl1.DeviceValid;
 
             if( icImagingControl1.DeviceValid )
             {
@@ -462,7 +459,7 @@ namespace ICExpress
                 }
                 // This uses the ring size that is actually set, including the extra slot, rather
                 // than a planned duration.
-                result = (ulong)((ulong)(this.icImagingControl1.VideoFormatCurrent.Width * this.icImagingControl1.VideoFormatCurrent.Height * bpp) * (ulong)this.icImagingControl1.ImageRingBufferSize);
+                result = (ulong)(this.icImagingControl1.VideoFormatCurrent.Width * this.icImagingControl1.VideoFormatCurrent.Height * bpp) * (ulong)this.icImagingControl1.ImageRingBufferSize;
             }
             return result;
         }

@@ -373,17 +373,17 @@ namespace ICExpress
 					columns=Settings.Default.Columns;
 				}
                 // Number of full rows; with 3 columns, 4 cameras give 1 row.
-                int cnt = (int)(_cameraControls.Count / columns);
+                int cnt = _cameraControls.Count / columns;
                 int width = ((flowLayoutPanel1.ClientSize.Width) / columns)-20;
                 // Height follows a 4:3 aspect ratio unless at least one full row exists; then the
                 // panel height is shared between rows.
-                int height = (int)(((width) * 0.75));
+                int height = (int)(width * 0.75);
                 if (cnt > 0)
                 {
                     // The panel height is shared between all rows, a partial last one included.
                     // Example: a 1384x843 panel with 3 columns and 6 cameras gives 441 x 401
                     // pixels per camera, and with 4 cameras also 2 rows of 401.
-                    height = (int)((((flowLayoutPanel1.ClientSize.Height) / ((_cameraControls.Count + columns - 1) / columns)))-20);
+                    height = flowLayoutPanel1.ClientSize.Height / ((_cameraControls.Count + columns - 1) / columns) - 20;
                 }               
 
                 foreach (var c in _cameraControls)
@@ -411,7 +411,6 @@ namespace ICExpress
         // deal with help request
         void Main_HelpRequested(object sender, HelpEventArgs hlpevent)
         {
-            Control ctl = (Control)sender;
             showHelpFile(hlpevent);
             // Marks the request handled so it is not passed on further.
             hlpevent.Handled = true;
