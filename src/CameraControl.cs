@@ -415,9 +415,9 @@ namespace ICExpress
             ulong result = 0;
             if (this.icImagingControl1.DeviceValid)
             {
-                if ((RunningMode != 1))
+                if (RunningMode != (int)RUNNINGMODES.SOFTWARETRIGGER)
                 {
-                    // Running mode 1 sizes by the trigger frequency; every other mode uses the
+                    // Software trigger sizes by the trigger frequency; every other mode uses the
                     // device frame rate. The extra ring slot added in prepareCapture is not
                     // counted here. For example, 30 fps for 10 s at 640x480 RGB24 gives 300 ×
                     // 921600 = 276,480,000 bytes.
@@ -471,9 +471,9 @@ namespace ICExpress
             if (this.icImagingControl1.DeviceValid)
             {
                 this.icImagingControl1.LiveStop();
-                // Modes 0 and 1 both switch the device into trigger mode when the device supports
-                // it. Other modes run free.
-                if (RunningMode == 0 || RunningMode == 1)
+                // External and software trigger both switch the device into trigger mode when the
+                // device supports it. Free run stays free.
+                if (RunningMode == (int)RUNNINGMODES.EXTERNALTRIGGER || RunningMode == (int)RUNNINGMODES.SOFTWARETRIGGER)
                 {
                     if (this.icImagingControl1.DeviceTriggerAvailable)
                     {
@@ -482,7 +482,7 @@ namespace ICExpress
                 }
                 try
                 {
-                    if (RunningMode == 1)
+                    if (RunningMode == (int)RUNNINGMODES.SOFTWARETRIGGER)
                     {
                         _SoftwareTrigger = (TIS.Imaging.VCDButtonProperty)this.icImagingControl1.VCDPropertyItems.FindInterface(TIS.Imaging.VCDIDs.VCDID_TriggerMode, TIS.Imaging.VCDIDs.VCDElement_SoftwareTrigger, TIS.Imaging.VCDIDs.VCDInterface_Button);
                         if (_SoftwareTrigger == null)

@@ -229,7 +229,7 @@ namespace ICExpress
                     // Requires at least one camera; the bar is scaled to the first camera's image
                     // count.
                     toolStripCaptureProgress.Maximum = _cameraControls.ElementAt(0).ImagesToCapture;
-                    if (Settings.Default.RunningMode == 1)
+                    if (Settings.Default.RunningMode == (int)RUNNINGMODES.SOFTWARETRIGGER)
                     {
                         // The interval is in milliseconds and the frequency must be above zero; 4
                         // Hz gives 250 ms, and 3 Hz truncates to 333 ms.
