@@ -42,7 +42,7 @@ namespace ICExpress
             this.toolStripCaptureProgress = new System.Windows.Forms.ToolStripProgressBar();
             this.toolStripStatusMemory = new System.Windows.Forms.ToolStripStatusLabel();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
-            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.timerCapture = new System.Windows.Forms.Timer(this.components);
             this.timerSoftwareTrigger = new System.Windows.Forms.Timer(this.components);
             this.timerMemory = new System.Windows.Forms.Timer(this.components);
             this.menuStrip1.SuspendLayout();
@@ -150,9 +150,9 @@ namespace ICExpress
             this.flowLayoutPanel1.TabIndex = 8;
             this.flowLayoutPanel1.SizeChanged += new System.EventHandler(this.flowLayoutPanel1_SizeChanged);
             // 
-            // timer1
+            // timerCapture
             // 
-            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerCapture.Tick += new System.EventHandler(this.timerCapture_Tick);
             // 
             // timerSoftwareTrigger
             // 
@@ -197,7 +197,7 @@ namespace ICExpress
         private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem prepareCaptureToolStripMenuItem;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusLabelPrepared;
-        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.Timer timerCapture;
         private System.Windows.Forms.ToolStripProgressBar toolStripCaptureProgress;
         private System.Windows.Forms.Timer timerSoftwareTrigger;
         private System.Windows.Forms.ToolStripStatusLabel toolStripStatusMemory;

@@ -86,8 +86,8 @@ namespace ICExpress
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            timer1.Enabled = false;
-            timer1.Interval = 100;
+            timerCapture.Enabled = false;
+            timerCapture.Interval = 100;
             for (int i = 0; i < Settings.Default.CameraCount;i++ )
             {
                 // Camera numbers start at 1.
@@ -224,7 +224,7 @@ namespace ICExpress
                     toolStripStatusLabelPrepared.BackColor = Color.DarkGreen;
                     //Status: Capturing
                     _CapturePrepared = true;
-                    timer1.Enabled = true;
+                    timerCapture.Enabled = true;
                     toolStripCaptureProgress.Value = 0;
                     // Requires at least one camera; the bar is scaled to the first camera's image
                     // count.
@@ -236,7 +236,7 @@ namespace ICExpress
                         timerSoftwareTrigger.Interval = 1000 / Settings.Default.SoftwareTriggerFrequency;
                         var fsb = new ICExpress.StartButton();
                         // The dialog is modal, so software triggering starts only after it closes,
-                        // while timer1 is already polling progress.
+                        // while timerCapture is already polling progress.
                         fsb.ShowDialog();
                         timerSoftwareTrigger.Enabled = true;
                     }
@@ -250,7 +250,7 @@ namespace ICExpress
                     toolStripStatusLabelPrepared.Text = "Not ready";
                     toolStripStatusLabelPrepared.ForeColor = Color.White;
                     toolStripStatusLabelPrepared.BackColor = Color.DarkRed;
-                    timer1.Enabled = false;
+                    timerCapture.Enabled = false;
                 }
             }
             else
@@ -286,7 +286,7 @@ namespace ICExpress
             toolStripStatusLabelPrepared.BackColor = Color.DarkRed;
 
             _CapturePrepared = false;
-            timer1.Enabled = false;
+            timerCapture.Enabled = false;
             timerSoftwareTrigger.Enabled = false;
             // Marks that buffers now exist with the current options, which switches the next
             // memory check to the reduced test.
@@ -300,7 +300,7 @@ namespace ICExpress
                 toolStripCaptureProgress.Value++;
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerCapture_Tick(object sender, EventArgs e)
         {
             bool capall = false;
             int captured = 0;
@@ -319,7 +319,7 @@ namespace ICExpress
                 // Both timers stop before saving so no further triggers or repeated saves occur
                 // while images are written.
                 timerSoftwareTrigger.Enabled = false;
-                timer1.Enabled = false;
+                timerCapture.Enabled = false;
                 SaveImages();
             }
         }
