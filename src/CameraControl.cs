@@ -404,8 +404,8 @@ namespace ICExpress
             if (this.icImagingControl1.DeviceValid)
             {
                 // Push runs on its own thread so the UI thread does not wait for the camera.
-                Thread SoftwareTriggerThread = new Thread(new ParameterizedThreadStart(CameraControl.SoftwareTriggerThread));
-                SoftwareTriggerThread.Start(this._SoftwareTrigger);
+                Thread triggerThread = new Thread(new ParameterizedThreadStart(CameraControl.SoftwareTriggerThread));
+                triggerThread.Start(this._SoftwareTrigger);
             }
 
         }
